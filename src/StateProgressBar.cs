@@ -1,0 +1,107 @@
+/*
+ * Draws a progress bar from stacked translucent gradients instead of the system look. OnPaint
+ * works on an off-screen bitmap. It lays down the themed track and a near-white inner panel. Over
+ * the filled part it draws a vertical BackColor-ForeColor-BackColor band, a horizontal overlay
+ * that darkens the edges, faint white end lines and a gloss over the top 45%. It then copies the
+ * bitmap to the screen in one call.
+ */
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+
+namespace PrivoRix
+{
+    public class StateProgressBar : ProgressBar
+    {
+        public StateProgressBar()
+        {
+            // Custom painting is switched on only when visual styles are available; otherwise the
+            // native bar draws itself.
+            if (ProgressBarRenderer.IsSupported)
+            {
+                SetStyle(ControlStyles.UserPaint, true);
+                // Double buffering, with all painting done in WM_PAINT, avoids flicker from a
+                // separate background erase.
+                SetStyle(ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.DoubleBuffer, true);
+                SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+                UpdateStyles();
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            using (Image image = new Bitmap(Width, Height))
+            {
+                using (Graphics graphics = Graphics.FromImage(image))
+                {
+                    Rectangle rectangle = new Rectangle(Point.Empty, Size);
+                    if (ProgressBarRenderer.IsSupported)
+                    {
+                        ProgressBarRenderer.DrawHorizontalBar(graphics, rectangle);
+                    }
+                    // Shrinks by 2 px per side, so the themed border stays visible around the
+                    // near-white fill.
+                    rectangle.Inflate(new Size(-2, -2));
+                    SolidBrush solidBrush = new SolidBrush(Color.FromArgb(251, 251, 251));
+                    graphics.FillRectangle(solidBrush, rectangle);
+                    Rectangle rectangle2 = new Rectangle(Point.Empty, Size);
+                    rectangle2.Inflate(new Size(-1, -1));
+                    // Fill width scales the 1 px-inset width by Value/Maximum. For example, a 102
+                    // px bar has 100 px inside, and Value 30 of Maximum 100 gives 30 px.
+                    rectangle2.Width = (int)Math.Truncate((double)rectangle2.Width * (double)Value / Maximum);
+                    // LinearGradientBrush throws on a zero-width rectangle, so an empty bar keeps
+                    // a 1 px sliver.
+                    if (rectangle2.Width == 0)
+                    {
+                        rectangle2.Width = 1;
+                    }
+                    LinearGradientBrush linearGradientBrush = new LinearGradientBrush(rectangle2, BackColor, ForeColor, LinearGradientMode.Vertical);
+                    ColorBlend colorBlend = new ColorBlend();
+                    // Colour peaks at 55% of the height, giving a bright band just below the
+                    // middle.
+                    colorBlend.Positions = new float[] { 0f, 0.55f, 1f };
+                    colorBlend.Colors = new Color[] { BackColor, ForeColor, BackColor };
+                    linearGradientBrush.InterpolationColors = colorBlend;
+                    graphics.FillRectangle(linearGradientBrush, rectangle2);
+                    LinearGradientBrush linearGradientBrush2 = new LinearGradientBrush(rectangle2, ForeColor, BackColor, LinearGradientMode.Horizontal);
+                    colorBlend = new ColorBlend();
+                    // Alpha 200 at both ends and 100 in the middle darkens the left and right
+                    // edges over the vertical shading.
+                    colorBlend.Positions = new float[] { 0f, 0.35f, 0.65f, 1f };
+                    colorBlend.Colors = new Color[]
+                    {
+                        Color.FromArgb(200, ForeColor),
+                        Color.FromArgb(100, BackColor),
+                        Color.FromArgb(100, BackColor),
+                        Color.FromArgb(200, ForeColor)
+                    };
+                    linearGradientBrush2.InterpolationColors = colorBlend;
+                    linearGradientBrush2.GammaCorrection = true;
+                    graphics.FillRectangle(linearGradientBrush2, rectangle2);
+                    Pen pen = new Pen(Color.FromArgb(80, Color.White));
+                    graphics.DrawLine(pen, 1, 1, 1, rectangle2.Height);
+                    graphics.DrawLine(pen, rectangle2.Width, 1, rectangle2.Width, rectangle2.Height);
+                    // The highlight covers the top 45% of the fill height. For example, a 20 px
+                    // bar has an 18 px fill and an 8 px highlight.
+                    Rectangle rectangle3 = new Rectangle(1, 1, rectangle2.Width, (int)Math.Truncate(rectangle2.Height * 0.45));
+                    LinearGradientBrush linearGradientBrush3 = new LinearGradientBrush(rectangle3, Color.White, Color.White, LinearGradientMode.Vertical);
+                    colorBlend = new ColorBlend();
+                    colorBlend.Positions = new float[] { 0f, 0.3f, 1f };
+                    colorBlend.Colors = new Color[]
+                    {
+                        Color.FromArgb(120, Color.White),
+                        Color.FromArgb(110, Color.White),
+                        Color.FromArgb(80, Color.White)
+                    };
+                    linearGradientBrush3.InterpolationColors = colorBlend;
+                    linearGradientBrush3.GammaCorrection = true;
+                    graphics.FillRectangle(linearGradientBrush3, rectangle3);
+                    // Copying the finished bitmap in one call means a partly drawn frame is never
+                    // shown.
+                    e.Graphics.DrawImage(image, Point.Empty);
+                }
+            }
+        }
+    }
+}
