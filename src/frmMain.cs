@@ -16,6 +16,10 @@ namespace PrivoRix
         private static string _logPath = System.Windows.Forms.Application.StartupPath + "\\Log";
         private static int _nowDay = 0;
         private static int _delDays = 3;
+        public frmMain()
+        {
+            Text = ProgramName;
+        }
         public enum HpColor
         {
             Red,
