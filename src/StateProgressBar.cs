@@ -45,6 +45,7 @@ namespace PrivoRix
                     rectangle.Inflate(new Size(-2, -2));
                     SolidBrush solidBrush = new SolidBrush(Color.FromArgb(251, 251, 251));
                     graphics.FillRectangle(solidBrush, rectangle);
+                    solidBrush.Dispose();
                     Rectangle rectangle2 = new Rectangle(Point.Empty, Size);
                     rectangle2.Inflate(new Size(-1, -1));
                     // Fill width scales the 1 px-inset width by Value/Maximum. For example, a 102
@@ -64,6 +65,7 @@ namespace PrivoRix
                     colorBlend.Colors = new Color[] { BackColor, ForeColor, BackColor };
                     linearGradientBrush.InterpolationColors = colorBlend;
                     graphics.FillRectangle(linearGradientBrush, rectangle2);
+                    linearGradientBrush.Dispose();
                     LinearGradientBrush linearGradientBrush2 = new LinearGradientBrush(rectangle2, ForeColor, BackColor, LinearGradientMode.Horizontal);
                     colorBlend = new ColorBlend();
                     // Alpha 200 at both ends and 100 in the middle darkens the left and right
@@ -79,9 +81,11 @@ namespace PrivoRix
                     linearGradientBrush2.InterpolationColors = colorBlend;
                     linearGradientBrush2.GammaCorrection = true;
                     graphics.FillRectangle(linearGradientBrush2, rectangle2);
+                    linearGradientBrush2.Dispose();
                     Pen pen = new Pen(Color.FromArgb(80, Color.White));
                     graphics.DrawLine(pen, 1, 1, 1, rectangle2.Height);
                     graphics.DrawLine(pen, rectangle2.Width, 1, rectangle2.Width, rectangle2.Height);
+                    pen.Dispose();
                     // The highlight covers the top 45% of the fill height. For example, a 20 px
                     // bar has an 18 px fill and an 8 px highlight.
                     Rectangle rectangle3 = new Rectangle(1, 1, rectangle2.Width, (int)Math.Truncate(rectangle2.Height * 0.45));
@@ -97,6 +101,7 @@ namespace PrivoRix
                     linearGradientBrush3.InterpolationColors = colorBlend;
                     linearGradientBrush3.GammaCorrection = true;
                     graphics.FillRectangle(linearGradientBrush3, rectangle3);
+                    linearGradientBrush3.Dispose();
                     // Copying the finished bitmap in one call means a partly drawn frame is never
                     // shown.
                     e.Graphics.DrawImage(image, Point.Empty);
