@@ -35,38 +35,38 @@ namespace PrivoRix
             {
                 using (Graphics graphics = Graphics.FromImage(image))
                 {
-                    Rectangle rectangle = new Rectangle(Point.Empty, Size);
+                    Rectangle barRectangle = new Rectangle(Point.Empty, Size);
                     if (ProgressBarRenderer.IsSupported)
                     {
-                        ProgressBarRenderer.DrawHorizontalBar(graphics, rectangle);
+                        ProgressBarRenderer.DrawHorizontalBar(graphics, barRectangle);
                     }
                     // Shrinks by 2 px per side, so the themed border stays visible around the
                     // near-white fill.
-                    rectangle.Inflate(new Size(-2, -2));
+                    barRectangle.Inflate(new Size(-2, -2));
                     SolidBrush solidBrush = new SolidBrush(Color.FromArgb(251, 251, 251));
-                    graphics.FillRectangle(solidBrush, rectangle);
+                    graphics.FillRectangle(solidBrush, barRectangle);
                     solidBrush.Dispose();
-                    Rectangle rectangle2 = new Rectangle(Point.Empty, Size);
-                    rectangle2.Inflate(new Size(-1, -1));
+                    Rectangle fillRectangle = new Rectangle(Point.Empty, Size);
+                    fillRectangle.Inflate(new Size(-1, -1));
                     // Fill width scales the 1 px-inset width by Value/Maximum. For example, a 102
                     // px bar has 100 px inside, and Value 30 of Maximum 100 gives 30 px.
-                    rectangle2.Width = (int)Math.Truncate((double)rectangle2.Width * (double)Value / Maximum);
+                    fillRectangle.Width = (int)Math.Truncate((double)fillRectangle.Width * Value / Maximum);
                     // LinearGradientBrush throws on a zero-width rectangle, so an empty bar keeps
                     // a 1 px sliver.
-                    if (rectangle2.Width == 0)
+                    if (fillRectangle.Width == 0)
                     {
-                        rectangle2.Width = 1;
+                        fillRectangle.Width = 1;
                     }
-                    LinearGradientBrush linearGradientBrush = new LinearGradientBrush(rectangle2, BackColor, ForeColor, LinearGradientMode.Vertical);
+                    LinearGradientBrush verticalBrush = new LinearGradientBrush(fillRectangle, BackColor, ForeColor, LinearGradientMode.Vertical);
                     ColorBlend colorBlend = new ColorBlend();
                     // Colour peaks at 55% of the height, giving a bright band just below the
                     // middle.
                     colorBlend.Positions = new float[] { 0f, 0.55f, 1f };
                     colorBlend.Colors = new Color[] { BackColor, ForeColor, BackColor };
-                    linearGradientBrush.InterpolationColors = colorBlend;
-                    graphics.FillRectangle(linearGradientBrush, rectangle2);
-                    linearGradientBrush.Dispose();
-                    LinearGradientBrush linearGradientBrush2 = new LinearGradientBrush(rectangle2, ForeColor, BackColor, LinearGradientMode.Horizontal);
+                    verticalBrush.InterpolationColors = colorBlend;
+                    graphics.FillRectangle(verticalBrush, fillRectangle);
+                    verticalBrush.Dispose();
+                    LinearGradientBrush horizontalBrush = new LinearGradientBrush(fillRectangle, ForeColor, BackColor, LinearGradientMode.Horizontal);
                     colorBlend = new ColorBlend();
                     // Alpha 200 at both ends and 100 in the middle darkens the left and right
                     // edges over the vertical shading.
@@ -78,18 +78,18 @@ namespace PrivoRix
                         Color.FromArgb(100, BackColor),
                         Color.FromArgb(200, ForeColor)
                     };
-                    linearGradientBrush2.InterpolationColors = colorBlend;
-                    linearGradientBrush2.GammaCorrection = true;
-                    graphics.FillRectangle(linearGradientBrush2, rectangle2);
-                    linearGradientBrush2.Dispose();
+                    horizontalBrush.InterpolationColors = colorBlend;
+                    horizontalBrush.GammaCorrection = true;
+                    graphics.FillRectangle(horizontalBrush, fillRectangle);
+                    horizontalBrush.Dispose();
                     Pen pen = new Pen(Color.FromArgb(80, Color.White));
-                    graphics.DrawLine(pen, 1, 1, 1, rectangle2.Height);
-                    graphics.DrawLine(pen, rectangle2.Width, 1, rectangle2.Width, rectangle2.Height);
+                    graphics.DrawLine(pen, 1, 1, 1, fillRectangle.Height);
+                    graphics.DrawLine(pen, fillRectangle.Width, 1, fillRectangle.Width, fillRectangle.Height);
                     pen.Dispose();
                     // The highlight covers the top 45% of the fill height. For example, a 20 px
                     // bar has an 18 px fill and an 8 px highlight.
-                    Rectangle rectangle3 = new Rectangle(1, 1, rectangle2.Width, (int)Math.Truncate(rectangle2.Height * 0.45));
-                    LinearGradientBrush linearGradientBrush3 = new LinearGradientBrush(rectangle3, Color.White, Color.White, LinearGradientMode.Vertical);
+                    Rectangle highlightRectangle = new Rectangle(1, 1, fillRectangle.Width, (int)Math.Truncate(fillRectangle.Height * 0.45));
+                    LinearGradientBrush highlightBrush = new LinearGradientBrush(highlightRectangle, Color.White, Color.White, LinearGradientMode.Vertical);
                     colorBlend = new ColorBlend();
                     colorBlend.Positions = new float[] { 0f, 0.3f, 1f };
                     colorBlend.Colors = new Color[]
@@ -98,10 +98,10 @@ namespace PrivoRix
                         Color.FromArgb(110, Color.White),
                         Color.FromArgb(80, Color.White)
                     };
-                    linearGradientBrush3.InterpolationColors = colorBlend;
-                    linearGradientBrush3.GammaCorrection = true;
-                    graphics.FillRectangle(linearGradientBrush3, rectangle3);
-                    linearGradientBrush3.Dispose();
+                    highlightBrush.InterpolationColors = colorBlend;
+                    highlightBrush.GammaCorrection = true;
+                    graphics.FillRectangle(highlightBrush, highlightRectangle);
+                    highlightBrush.Dispose();
                     // Copying the finished bitmap in one call means a partly drawn frame is never
                     // shown.
                     e.Graphics.DrawImage(image, Point.Empty);
